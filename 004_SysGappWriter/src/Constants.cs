@@ -1,0 +1,9 @@
+namespace SysGappWriter
+{
+    /// <summary>
+    /// Empty holder type with no members.
+    /// </summary>
+    class Constants
+    {
+    }
+}
