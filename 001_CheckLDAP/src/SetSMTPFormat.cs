@@ -86,12 +86,9 @@ namespace CheckLDAP
                         _StrEmailAdressItem = strEmailAdressItem;
                         try
                         {
-                            // The test is case-insensitive, but IndexOf above is case-sensitive,
-                            // so "cn=" yields index -1 and the substring starts two characters
-                            // early.
                             if (strEmailAdressItem.ToUpper().Contains("CN="))
                             {
-                                int index = strEmailAdressItem.IndexOf("CN=");//returns index of first char ,if string to be searched is more than 1 char.index will denote the initial chr of the string.
+                                int index = strEmailAdressItem.ToUpper().IndexOf("CN=");//returns index of first char ,if string to be searched is more than 1 char.index will denote the initial chr of the string.
                                 if (strEmailAdressItem.Contains("/"))
                                 {
                                     int lastIndex = strEmailAdressItem.IndexOf("/");
@@ -123,10 +120,8 @@ namespace CheckLDAP
                                     else
                                     {
                                        {
-                                            // An empty CN value appends the whole trimmed input
-                                            // string rather than the item, and adds no ";"
-                                            // separator.
-                                            strEmail = strEmail + strEmailAddress;
+                                            // An empty CN value keeps the item as it stands.
+                                            strEmail = strEmail + strEmailAdressItem + ";";
                                         }
                                     }
                                 }
@@ -147,14 +142,14 @@ namespace CheckLDAP
                                 }
                                 else if (m_objDictionary.Count > 0)
                                 {
-                                    strEmail = strEmail + getSMTPAddress(_StrEmailAdressItem) + ";";
+                                    strEmailAdressItemTemp = getSMTPAddress(_StrEmailAdressItem);
+                                    strEmail = strEmail + strEmailAdressItemTemp + ";";
                                 }
-                                // Items with no "/" (or in lookup mode) leave the temp value null,
-                                // so the whole trimmed input is appended after any lookup result
-                                // for the item.
+                                // An item that was neither converted nor looked up is kept as it
+                                // stands.
                                 if (string.IsNullOrEmpty(strEmailAdressItemTemp))
                                     {
-                                            strEmail = strEmail + strEmailAddress;
+                                            strEmail = strEmail + strEmailAdressItem + ";";
                                         }
                             }
                             
