@@ -64,7 +64,7 @@ namespace SysGappWriter
                     oMonthlyRecurrenceString = "RRULE:FREQ=MONTHLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval
                             + ";COUNT=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Occurrence + ";BYMONTHDAY=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.DayOfMonth + "\r\n";
                 }
-                else if (p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                else if (p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
                 {
                     string recurrenceEndDate;
                     recurrenceEndDate = null;
@@ -140,17 +140,15 @@ namespace SysGappWriter
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
                             + ";BYDAY=" + oDay + ";COUNT=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Occurrence + " \r\n";
                 }
-                else if (p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                else if (p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
                 {
-                    // Unlike the first branch, this uses the raw WeekDays text and
-                    // RecurrenceEndDate's default ToString, not the day codes or the stamp format.
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
-                            + ";COUNT=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Occurrence + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate + "BYDAY=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.WeekDays + " ;\r\n";
+                            + ";BYDAY=" + oDay + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.ToString("yyyyMMdd'T'HHmmss") + " \r\n";
                 }
                 else
                 {
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
-                            + ";COUNT=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Occurrence + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate + "BYDAY=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.WeekDays + " ;\r\n";
+                            + ";BYDAY=" + oDay + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.ToString("yyyyMMdd'T'HHmmss") + " \r\n";
 
                 }
             }
@@ -176,10 +174,8 @@ namespace SysGappWriter
                     else if (p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
                     {
 
-                        // The end date is written with its default ToString, so its text follows
-                        // the current culture.
                         oYearlyRecurrenceString = "RRULE:FREQ=YEARLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval
-                                    + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate + ";\r\n";
+                                    + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.ToString("yyyyMMdd'T'HHmmss") + ";\r\n";
 
                     }
                     else

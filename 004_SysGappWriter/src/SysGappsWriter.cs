@@ -6,9 +6,6 @@ using TORTEZA.Writer.IMailboxWriter;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer.SysWriterCommon;
 
-using Google.GData.Client;
-using Google.GData.Extensions;
-using Google.GData.Contacts;
 
 
 
@@ -188,9 +185,7 @@ namespace SysGappWriter
         {
             string fileId = null;
             fileId = m_GmailEngine.saveFileToDrive(FilePath, null);
-
-            // True is returned whatever saveFileToDrive returns.
-            return true;
+            return fileId != null;
 
         }
         public bool AddFolderToDrive(string FilePath)
