@@ -504,8 +504,8 @@ namespace MailMigrationWizard
         {
             try
             {                
-                // Home builds a fresh first step using the one-argument constructor, which does
-                // not pass the demo flag that LaunchApplication passes.
+                // Home builds a fresh first step using the one-argument constructor, which takes
+                // the demo flag from this form.
                 m_objFirstStepUsrCntrl = new FirstStepUsrCntrl(this);
                 m_objFirstStepUsrCntrl.Dock = DockStyle.Fill;
                 // Clearing removes the current step from the panel but does not dispose it.
@@ -656,7 +656,7 @@ namespace MailMigrationWizard
             this.tableLayoutPanel_Main.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel_Main.Controls.Add(this.panel_Top, 0, 0);
             this.tableLayoutPanel_Main.Controls.Add(this.panel_Bottom, 0, 2);
-            this.tableLayoutPanel_Main.Controls.Add(this.tableLayoutPanel1, 2, 1);
+            this.tableLayoutPanel_Main.Controls.Add(this.tableLayoutPanel1, 0, 1);
             this.tableLayoutPanel_Main.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel_Main.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel_Main.Margin = new System.Windows.Forms.Padding(0);

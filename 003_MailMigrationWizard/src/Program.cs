@@ -4,7 +4,7 @@ using log4net;
 using System.Diagnostics;
 using System.Security.Principal;
 using SysFramework.Tools;
-using SysMessagingItems;
+using TORTEZA.SysMessagingItems;
 
 namespace MailMigrationWizard
 {

@@ -21,6 +21,72 @@ namespace Google.Apis.Gmail.v1
         {
             public static string MailGoogleCom = "https://mail.google.com/";
         }
+
+        /// <summary>
+        /// Nested here, so that it doesn't clash with the Directory stand-in's UsersResource in a file
+        /// that uses both namespaces.
+        /// </summary>
+        public class UsersResource
+        {
+            public UsersResource(IClientService service)
+            {
+                Labels = new LabelsResource(service);
+                Messages = new MessagesResource(service);
+            }
+
+            public virtual LabelsResource Labels { get; private set; }
+            public virtual MessagesResource Messages { get; private set; }
+
+            public class LabelsResource
+            {
+                private readonly IClientService m_service;
+
+                public LabelsResource(IClientService service)
+                {
+                    m_service = service;
+                }
+
+                public virtual ListRequest List(string userId)
+                {
+                    return new ListRequest(m_service, userId);
+                }
+
+                public virtual CreateRequest Create(Data.Label body, string userId)
+                {
+                    return new CreateRequest(m_service, body, userId);
+                }
+
+                public class ListRequest : GmailBaseServiceRequest<Data.ListLabelsResponse>
+                {
+                    public ListRequest(IClientService service, string userId) : base(service, "list", "GET", "labels", null, userId) { }
+                }
+
+                public class CreateRequest : GmailBaseServiceRequest<Data.Label>
+                {
+                    public CreateRequest(IClientService service, Data.Label body, string userId) : base(service, "create", "POST", "labels", body, userId) { }
+                }
+            }
+
+            public class MessagesResource
+            {
+                private readonly IClientService m_service;
+
+                public MessagesResource(IClientService service)
+                {
+                    m_service = service;
+                }
+
+                public virtual ImportRequest Import(Data.Message body, string userId)
+                {
+                    return new ImportRequest(m_service, body, userId);
+                }
+
+                public class ImportRequest : GmailBaseServiceRequest<Data.Message>
+                {
+                    public ImportRequest(IClientService service, Data.Message body, string userId) : base(service, "import", "POST", "messages/import", body, userId) { }
+                }
+            }
+        }
     }
 
     public abstract class GmailBaseServiceRequest<TResponse> : StandInRequest<TResponse>
@@ -35,67 +101,6 @@ namespace Google.Apis.Gmail.v1
         public virtual string UserId { get; private set; }
     }
 
-    public class UsersResource
-    {
-        public UsersResource(IClientService service)
-        {
-            Labels = new LabelsResource(service);
-            Messages = new MessagesResource(service);
-        }
-
-        public virtual LabelsResource Labels { get; private set; }
-        public virtual MessagesResource Messages { get; private set; }
-
-        public class LabelsResource
-        {
-            private readonly IClientService m_service;
-
-            public LabelsResource(IClientService service)
-            {
-                m_service = service;
-            }
-
-            public virtual ListRequest List(string userId)
-            {
-                return new ListRequest(m_service, userId);
-            }
-
-            public virtual CreateRequest Create(Data.Label body, string userId)
-            {
-                return new CreateRequest(m_service, body, userId);
-            }
-
-            public class ListRequest : GmailBaseServiceRequest<Data.ListLabelsResponse>
-            {
-                public ListRequest(IClientService service, string userId) : base(service, "list", "GET", "labels", null, userId) { }
-            }
-
-            public class CreateRequest : GmailBaseServiceRequest<Data.Label>
-            {
-                public CreateRequest(IClientService service, Data.Label body, string userId) : base(service, "create", "POST", "labels", body, userId) { }
-            }
-        }
-
-        public class MessagesResource
-        {
-            private readonly IClientService m_service;
-
-            public MessagesResource(IClientService service)
-            {
-                m_service = service;
-            }
-
-            public virtual ImportRequest Import(Data.Message body, string userId)
-            {
-                return new ImportRequest(m_service, body, userId);
-            }
-
-            public class ImportRequest : GmailBaseServiceRequest<Data.Message>
-            {
-                public ImportRequest(IClientService service, Data.Message body, string userId) : base(service, "import", "POST", "messages/import", body, userId) { }
-            }
-        }
-    }
 }
 
 namespace Google.Apis.Gmail.v1.Data
