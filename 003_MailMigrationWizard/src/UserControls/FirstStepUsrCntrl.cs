@@ -1,9 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using log4net;
 using LotusNotesToGApps;
 using SysFramework.Tools;
+using SysToolsInternalLib;
+using TORTEZA.SysMessagingItems;
+using TORTEZA.Writer.IMailboxWriter;
+using TORTEZA.Writer.SysWriterCommon;
 
 namespace MailMigrationWizard.UserControls
 {
@@ -18,6 +25,9 @@ namespace MailMigrationWizard.UserControls
         public static ILog m_objLogFile = LogManager.GetLogger("FirstStepUsrCntrl");
         private MainForm m_objMainForm = null;
         public bool m_IsDemoVersion = false;
+        private GappsValidator m_objGappsValidator = null;
+        private int m_intExportedCount = 0;
+        private int m_intFailedCount = 0;
 
         public FirstStepUsrCntrl(MainForm p_objMainForm, bool p_IsDemoVersion)
         {
@@ -66,11 +76,82 @@ namespace MailMigrationWizard.UserControls
                     SysUtil.ShowAlert(MessageClass.strAppName, Resource1.MSG_SELECT_VALID_FILEPATH, Choice.OK, IconType.Warning);
                     return;
                 }
+
+                // Sign-in runs in the background; the export starts when it succeeds.
+                lbl_Status.Text = "Signing in to Google Apps for " + txt_UserId.Text.Trim() + " ...";
+                m_objGappsValidator = new GappsValidator();
+                m_objGappsValidator.isSuccessAuthenticate += ExportMailbox;
+                string strAdminId = txt_AdminId.Text.Trim() == "" ? null : txt_AdminId.Text.Trim();
+                if (!m_objGappsValidator.validateUser(strAdminId, txt_UserId.Text.Trim()))
+                {
+                    lbl_Status.Text = "";
+                    SysUtil.ShowAlert(MessageClass.strAppName, "No network connection is available. Please connect to the network and try again.", Choice.OK, IconType.Warning);
+                }
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error(CLASS_NAME + "->btn_Export_Click(): ", ex);
             }
+        }
+
+        /// <summary>
+        /// Writes each folder of the Notes database through the Google Apps writer, then tells how
+        /// many items were written and how many failed.
+        /// </summary>
+        private void ExportMailbox()
+        {
+            try
+            {
+                m_intExportedCount = 0;
+                m_intFailedCount = 0;
+                IMailboxWriter objWriter = CreateWriter();
+                objWriter.OnExportSuccess += p_Info => m_intExportedCount++;
+                objWriter.OnExportFailure += p_Info => m_intFailedCount++;
+
+                LotusNotesReader objReader = new LotusNotesReader();
+                objReader.OpenDatabase(txt_NsfPath.Text.Trim());
+                foreach (string strFolderPath in objReader.GetFolders())
+                {
+                    lbl_Status.Text = "Exporting " + strFolderPath + " ...";
+                    // The writer's CreateParams, not the control's.
+                    List<TORTEZA.Writer.SysWriterCommon.CreateParams> objParams = new List<TORTEZA.Writer.SysWriterCommon.CreateParams>();
+                    foreach (GenericMessageItem objItem in objReader.GetItems(strFolderPath))
+                        objParams.Add(new TORTEZA.Writer.SysWriterCommon.CreateParams { m_objItem = objItem });
+                    objWriter.AddFolderItems(new Folder { m_folderPath = strFolderPath }, objParams.ToArray());
+                }
+                objWriter.Release();
+
+                lbl_Status.Text = "Export finished: " + m_intExportedCount + " items exported, " + m_intFailedCount + " failed.";
+                m_objMainForm.HomeToolStripBtn.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                lbl_Status.Text = "Export failed: " + ex.Message;
+                m_objLogFile.Error(CLASS_NAME + "->ExportMailbox(): ", ex);
+            }
+        }
+
+        /// <summary>
+        /// Loads the writer that Writer.xml beside the program lists as WriterNames.GoogleApps and
+        /// creates it for the addresses that GappsValidator signed in with.
+        /// </summary>
+        private IMailboxWriter CreateWriter()
+        {
+            string strAppFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            XmlDocument objWriterXml = new XmlDocument();
+            objWriterXml.Load(Path.Combine(strAppFolder, MessageClass.WriterXmlFilePath));
+            foreach (XmlElement objWriterNode in objWriterXml.GetElementsByTagName(MessageClass.WriterXMLTagName))
+            {
+                if (objWriterNode.GetAttribute(RdrWriXMlAttributes.Name) != WriterNames.GoogleApps)
+                    continue;
+                Assembly objWriterDll = Assembly.LoadFrom(Path.Combine(strAppFolder, objWriterNode.GetAttribute(RdrWriXMlAttributes.Dll)));
+                IMailboxWriterFactory objFactory = (IMailboxWriterFactory)objWriterDll.CreateInstance(objWriterNode.GetAttribute(RdrWriXMlAttributes.ClassName));
+                CreateMailboxWriterParams objCreateParams = new CreateMailboxWriterParams();
+                objCreateParams.tempPath = Path.GetTempPath();
+                objCreateParams.userInfo = GappsValidator.MailId;
+                return objFactory.CreateInstance(objCreateParams);
+            }
+            throw new Exception(WriterNames.GoogleApps + " is not listed in " + MessageClass.WriterXmlFilePath);
         }
 
         #region Component Designer generated code
