@@ -108,8 +108,7 @@ namespace GoogleStandIn
                 }
                 string strUser = null;
                 string strAuthorization = p_objRequest.Headers["Authorization"] ?? "";
-                lock (m_objTokens)
-                    m_objTokens.TryGetValue(strAuthorization.Replace("Bearer ", ""), out strUser);
+                m_objTokens.TryGetValue(strAuthorization.Replace("Bearer ", ""), out strUser);
                 if (strUser == null)
                 {
                     ReplyError(p_objResponse, 401, "no valid bearer token");
@@ -137,13 +136,12 @@ namespace GoogleStandIn
                 else if (strPath == "upload/drive/v3/files" && p_objRequest.HttpMethod == "POST")
                 {
                     string strUploadId = NewId();
-                    lock (m_objUploads)
-                        m_objUploads[strUploadId] = new KeyValuePair<string, JObject>(strUser, NewDriveFile(strBody));
+                    m_objUploads[strUploadId] = new KeyValuePair<string, JObject>(strUser, NewDriveFile(strBody));
                     p_objResponse.AddHeader("Location", m_strRoot + "upload/drive/v3/files?uploadType=resumable&upload_id=" + strUploadId);
                     Reply(p_objResponse, 200, null);
                 }
                 else if (strPath == "upload/drive/v3/files" && p_objRequest.HttpMethod == "PUT")
-                    Upload(strUser, p_objRequest, bytBody, p_objResponse);
+                    Upload(strUser, strUserFolder, p_objRequest, bytBody, p_objResponse);
                 else
                     ReplyError(p_objResponse, 404, "not served by the stand-in: " + strPath);
             }
@@ -168,8 +166,7 @@ namespace GoogleStandIn
                 return;
             }
             string strToken = Guid.NewGuid().ToString("N");
-            lock (m_objTokens)
-                m_objTokens[strToken] = strUser;
+            m_objTokens[strToken] = strUser;
             Reply(p_objResponse, 200, new JObject(new JProperty("access_token", strToken), new JProperty("token_type", "Bearer"), new JProperty("expires_in", 3600)));
         }
 
@@ -219,20 +216,17 @@ namespace GoogleStandIn
         /// <summary>
         /// A resumable upload's content, in one or more parts, each with its Content-Range.
         /// </summary>
-        private void Upload(string p_strUser, HttpListenerRequest p_objRequest, byte[] p_bytContent, HttpListenerResponse p_objResponse)
+        private void Upload(string p_strUser, string p_strUserFolder, HttpListenerRequest p_objRequest, byte[] p_bytContent, HttpListenerResponse p_objResponse)
         {
             string strUploadId = p_objRequest.QueryString["upload_id"] ?? "";
             KeyValuePair<string, JObject> objUpload;
-            lock (m_objUploads)
+            if (!m_objUploads.TryGetValue(strUploadId, out objUpload) || objUpload.Key != p_strUser)
             {
-                if (!m_objUploads.TryGetValue(strUploadId, out objUpload) || objUpload.Key != p_strUser)
-                {
-                    ReplyError(p_objResponse, 404, "no such upload");
-                    return;
-                }
+                ReplyError(p_objResponse, 404, "no such upload");
+                return;
             }
             JObject objFile = objUpload.Value;
-            string strDriveFolder = Path.Combine(m_strDataFolder, p_strUser, "drive");
+            string strDriveFolder = Path.Combine(p_strUserFolder, "drive");
             string strContentFile = Path.Combine(strDriveFolder, (string)objFile["id"], Path.GetFileName((string)objFile["name"] ?? "untitled"));
             Directory.CreateDirectory(Path.GetDirectoryName(strContentFile));
 
@@ -247,8 +241,7 @@ namespace GoogleStandIn
             long lngReceived = new FileInfo(strContentFile).Length;
             if (objRange.Groups[2].Value == lngReceived.ToString())
             {
-                lock (m_objUploads)
-                    m_objUploads.Remove(strUploadId);
+                m_objUploads.Remove(strUploadId);
                 Save(Path.Combine(strDriveFolder, objFile["id"] + ".json"), objFile.ToString());
                 Reply(p_objResponse, 200, objFile);
                 return;
