@@ -13,6 +13,7 @@ namespace Tests
         {
             SetSMTPFormat objFormat = new SetSMTPFormat("firstname.lastname@domainname", "example.com", true);
             Assert.Equal("John.Smith@example.com", objFormat.checkLDAPAddress("CN=John Smith/OU=Sales/O=Org"));
+            Assert.Equal("John.Smith@example.com", objFormat.checkLDAPAddress("CN=John Smith"));
         }
 
         [Fact]
@@ -45,6 +46,14 @@ namespace Tests
 
             SetSMTPFormat objLookup = new SetSMTPFormat(s_objTable, true);
             Assert.Equal("a@b.com;jsmith@example.com", objLookup.checkLDAPAddress("a@b.com;CN=John Smith/O=Org"));
+        }
+
+        [Fact]
+        public void AnItemThatCannotBeConvertedIsKeptAsItStands()
+        {
+            SetSMTPFormat objFormat = new SetSMTPFormat("FI.lastname@domainname", "example.com", true);
+            Assert.Equal("a@b.com;OU=Sales/CN=John Smith", objFormat.checkLDAPAddress("a@b.com;OU=Sales/CN=John Smith"));
+            Assert.Equal("a@b.com;CN= /O=Org", objFormat.checkLDAPAddress("a@b.com;CN= /O=Org"));
         }
 
         [Fact]

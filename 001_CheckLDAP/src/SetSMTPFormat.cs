@@ -89,14 +89,14 @@ namespace CheckLDAP
                             if (strEmailAdressItem.ToUpper().Contains("CN="))
                             {
                                 int index = strEmailAdressItem.ToUpper().IndexOf("CN=");//returns index of first char ,if string to be searched is more than 1 char.index will denote the initial chr of the string.
-                                if (strEmailAdressItem.Contains("/"))
+                                // The name ends at the first "/", or at the end of an item
+                                // that has none.
+                                int lastIndex = strEmailAdressItem.Contains("/") ? strEmailAdressItem.IndexOf("/") : strEmailAdressItem.Length;
                                 {
-                                    int lastIndex = strEmailAdressItem.IndexOf("/");
                                     // Takes the text between "CN=" and the first "/", e.g.
                                     // "CN=John Smith/OU=Sales" gives "John Smith". Assumes the
                                     // first "/" comes after "CN="; if it comes earlier the length
-                                    // is negative and the item is dropped by the empty catch
-                                    // below.
+                                    // is negative and the catch below keeps the item as it stands.
                                     _StrEmailAdressItem = strEmailAdressItem.Substring(index + 3, lastIndex - index - 3);
                                     if (_StrEmailAdressItem != "")
                                     {
@@ -156,7 +156,9 @@ namespace CheckLDAP
                         }
                         catch (Exception e)
                         {
-
+                            // An item that can't be converted is kept as it stands.
+                            m_objLogFile.Error("checkLDAPAddress -> " + strEmailAdressItem + ": " + e.Message);
+                            strEmail = strEmail + strEmailAdressItem + ";";
                         }
                     }
                 }
@@ -187,8 +189,9 @@ namespace CheckLDAP
             try
             {
                 // Split() with no arguments splits on any whitespace, so "John  Smith" yields an
-                // empty middle entry. Only the first and last entries are used.
-                strNameList = p_emailAddress.Split();
+                // empty middle entry. Only the first and last entries are used, after the name is
+                // trimmed so that neither of them is empty.
+                strNameList = p_emailAddress.Trim().Split();
                 strFirstName = strNameList[0].ToString();
                 // A single-word name makes the last name the literal "SMTP", e.g. "John" with
                 // "lastname@domainname" gives "SMTP@domain".
