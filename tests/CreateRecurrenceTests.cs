@@ -26,6 +26,21 @@ namespace Tests
         }
 
         [Fact]
+        public void WithNeitherCountNorEndDateTheRuleHasNoEnd()
+        {
+            Func<Func<RecurrenceObject, Recurrence>, AppointmentItem> objNoEnd = p_objPattern =>
+            {
+                AppointmentItem objItem = Appointment(p_objPattern, 1, 0);
+                objItem.RecurrenceObject.RecurrenceEndDate = DateTime.MinValue;
+                return objItem;
+            };
+            Assert.Equal("RRULE:FREQ=DAILY;INTERVAL=1;", m_objRecurrence.CreateDailyRecurrence(objNoEnd(r => r.DailyRecurrence)));
+            Assert.Equal("RRULE:FREQ=WEEKLY;INTERVAL=1;BYDAY=SU,MO,TU,WE,TH,FR,SA \r\n", m_objRecurrence.CreateWeeklyRecurrence(objNoEnd(r => r.WeeklyRecurrence)));
+            Assert.Equal("RRULE:FREQ=MONTHLY;INTERVAL=1;BYMONTHDAY=15\r\n", m_objRecurrence.CreateMonthlyRecurrence(objNoEnd(r => r.MonthlyRecurrence)));
+            Assert.Equal("RRULE:FREQ=YEARLY;INTERVAL=1;\r\n", m_objRecurrence.CreateYearlyRecurrence(objNoEnd(r => r.YearlyRecurrence)));
+        }
+
+        [Fact]
         public void DailyWritesCountOrEndDate()
         {
             Assert.Equal("RRULE:FREQ=DAILY;INTERVAL=2;COUNT=5;", m_objRecurrence.CreateDailyRecurrence(Appointment(r => r.DailyRecurrence, 2, 5)));

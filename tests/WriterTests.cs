@@ -74,19 +74,13 @@ namespace Tests
         }
 
         [Fact]
-        public void WithNoKeySignInFailsButTheWriterComesBackAndItsItemsFail()
+        public void WithNoKeySignInFailsAndNoWriterComesBack()
         {
             string strKey = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Systools_Google_Writer.p12");
             File.Move(strKey, strKey + ".away");
             try
             {
-                IMailboxWriter objWriter = GoogleServerFixture.CreateWriter("nokey@example.com");
-                int intFailures = 0;
-                objWriter.OnExportFailure += i => intFailures++;
-
-                Assert.NotNull(objWriter);
-                Assert.False(objWriter.AddItem(new Folder { m_folderPath = "Inbox" }, new CreateParams { m_objItem = Mail("Lost") }));
-                Assert.Equal(1, intFailures);
+                Assert.Null(GoogleServerFixture.CreateWriter("nokey@example.com"));
                 Assert.False(Directory.Exists(m_objGoogle.UserFolder("nokey@example.com")));
             }
             finally

@@ -22,7 +22,7 @@ namespace SysGappWriter
                     oDailyRecurrenceString = "RRULE:FREQ=DAILY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval
                             + ";COUNT=" + p_AppointmentItem.RecurrenceObject.DailyRecurrence.Occurrence + ";";
                 }
-                else if (p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                else if (p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                 {
                     string recurrenceEndDate;
                     recurrenceEndDate = null;
@@ -64,7 +64,7 @@ namespace SysGappWriter
                     oMonthlyRecurrenceString = "RRULE:FREQ=MONTHLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval
                             + ";COUNT=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Occurrence + ";BYMONTHDAY=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.DayOfMonth + "\r\n";
                 }
-                else if (p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                else if (p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                 {
                     string recurrenceEndDate;
                     recurrenceEndDate = null;
@@ -140,7 +140,7 @@ namespace SysGappWriter
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
                             + ";BYDAY=" + oDay + ";COUNT=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Occurrence + " \r\n";
                 }
-                else if (p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                else if (p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                 {
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
                             + ";BYDAY=" + oDay + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.ToString("yyyyMMdd'T'HHmmss") + " \r\n";
@@ -148,7 +148,7 @@ namespace SysGappWriter
                 else
                 {
                     oWeeklyRecurrenceString = "RRULE:FREQ=WEEKLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval
-                            + ";BYDAY=" + oDay + ";UNTIL=" + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.ToString("yyyyMMdd'T'HHmmss") + " \r\n";
+                            + ";BYDAY=" + oDay + " \r\n";
 
                 }
             }
@@ -171,7 +171,7 @@ namespace SysGappWriter
                         oYearlyRecurrenceString = "RRULE:FREQ=YEARLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval
                                 + ";COUNT=" + p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Occurrence + ";\r\n";
                     }
-                    else if (p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != null)
+                    else if (p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                     {
 
                         oYearlyRecurrenceString = "RRULE:FREQ=YEARLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval

@@ -78,8 +78,8 @@ namespace SysGappWriter
                 }
                 l_objgAppswriter = new SysGappsWriter(p_objCreateParam);
                 
-                // The writer is returned even when userInfo is null or sign-in fails; only when
-                // the writer could not be built is the result null.
+                // Only a writer that signed in is returned; with no userInfo, or when sign-in
+                // fails, the result is null.
                 if (null != p_objCreateParam.userInfo)
                 {
                     if (l_objgAppswriter.UserAuthentication(p_objCreateParam))
@@ -102,7 +102,7 @@ namespace SysGappWriter
 
             }
 
-            return l_objgAppswriter;
+            return null;
         }
     }
 }

@@ -200,9 +200,9 @@ namespace SysGappWriter
             bool result = false;
             try
             {
-                // The condition passes when either argument is non-null, so the engine may receive
-                // one null argument; any exception it throws is logged and false is returned.
-                if (p_objFolder != null || p_objParams != null)
+                // A null folder or null params is rejected: false, and no event is raised. Any
+                // exception the engine throws is logged and false is returned.
+                if (p_objFolder != null && p_objParams != null)
                 {
                     // This ItemInfo carries only the writer ID and has no folder path, unlike the
                     // one built per item in the batch overload.

@@ -26,6 +26,11 @@ namespace WriterExample
             objParams.tempPath = Path.GetTempPath();
             objParams.userInfo = new string[] { args[0], args[1] };
             IMailboxWriter objWriter = objFactory.CreateInstance(objParams);
+            if (objWriter == null)
+            {
+                Console.WriteLine("CreateInstance: the writer could not sign in for " + args[1]);
+                return 1;
+            }
             objWriter.OnExportSuccess += p_Info => Console.WriteLine("OnExportSuccess, writer " + p_Info.ReaderID);
             objWriter.OnExportFailure += p_Info => Console.WriteLine("OnExportFailure, writer " + p_Info.ReaderID);
 

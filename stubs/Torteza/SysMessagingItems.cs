@@ -44,7 +44,8 @@ namespace TORTEZA.SysMessagingItems
     }
 
     /// <summary>
-    /// Repeats every Interval periods, Occurrence times (0: until RecurrenceEndDate).
+    /// Repeats every Interval periods, Occurrence times (0: until RecurrenceEndDate, or for ever
+    /// when that is DateTime.MinValue).
     /// </summary>
     public class Recurrence
     {

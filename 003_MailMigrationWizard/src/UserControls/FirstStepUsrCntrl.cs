@@ -133,7 +133,8 @@ namespace MailMigrationWizard.UserControls
 
         /// <summary>
         /// Loads the writer that Writer.xml beside the program lists as WriterNames.GoogleApps and
-        /// creates it for the addresses that GappsValidator signed in with.
+        /// creates it for the addresses that GappsValidator signed in with; throws when the writer
+        /// can't sign in.
         /// </summary>
         private IMailboxWriter CreateWriter()
         {
@@ -149,7 +150,10 @@ namespace MailMigrationWizard.UserControls
                 CreateMailboxWriterParams objCreateParams = new CreateMailboxWriterParams();
                 objCreateParams.tempPath = Path.GetTempPath();
                 objCreateParams.userInfo = GappsValidator.MailId;
-                return objFactory.CreateInstance(objCreateParams);
+                IMailboxWriter objWriter = objFactory.CreateInstance(objCreateParams);
+                if (objWriter == null)
+                    throw new Exception(WriterNames.GoogleApps + " could not sign in for " + objCreateParams.userInfo[1]);
+                return objWriter;
             }
             throw new Exception(WriterNames.GoogleApps + " is not listed in " + MessageClass.WriterXmlFilePath);
         }
