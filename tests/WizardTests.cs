@@ -59,6 +59,7 @@ namespace Tests
                 objForm.HomeToolStripBtn.PerformClick();
 
                 Assert.NotSame(objFirst, FirstStep(objForm));
+                Assert.True(objFirst.IsDisposed);
                 Assert.True(FirstStep(objForm).m_IsDemoVersion);
                 Assert.False(objForm.HomeToolStripBtn.Enabled);
             }

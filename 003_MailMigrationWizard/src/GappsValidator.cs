@@ -82,8 +82,12 @@ namespace MailMigrationWizard
                         MailId[1] = f_userEmail;
 
                         // 900000 ms is 15 minutes; if the worker has not produced a credential by
-                        // then, Timer_Elapsed clears it and asks the worker to cancel.
+                        // then, Timer_Elapsed clears it and asks the worker to cancel. The timer
+                        // fires once, and one left from an earlier call is disposed.
+                        if (m_objTimer != null)
+                            m_objTimer.Dispose();
                         m_objTimer = new System.Timers.Timer(900000);
+                        m_objTimer.AutoReset = false;
                         m_objTimer.Elapsed += new ElapsedEventHandler(Timer_Elapsed);
                         m_objTimer.Enabled = true;
 
@@ -267,9 +271,12 @@ namespace MailMigrationWizard
                 if (emailids[0] != null && emailids[1] != null)
                 {
                     m_DirService = CreateDirectoryService(emailids);
-                    // The result is not used; the service account credential is built whether or
-                    // not the user passed the directory check.
+                    // A user that the directory was asked about and did not pass gets no
+                    // credential. Without the admin's consent there is no directory to ask, and
+                    // the service account credential is built as before.
                     bool blnIsValid = validateDomainUser(emailids);
+                    if (!blnIsValid && m_DirService != null)
+                        throw new Exception(emailids[1] + " is not a valid user of the domain");
 
                     // Reads the key file from the assembly folder; a missing file throws and
                     // leaves the credential null.
@@ -313,11 +320,15 @@ namespace MailMigrationWizard
                         {
                             m_objLogFile.LogError("GappsValidator", "backgroundWorker_DoWork", "========log4");
                         }
+                        else
+                            m_credential = null;
                     }
                 }
             }
             catch (Exception Ex)
             {
+                // A sign-in that failed part way, e.g. in the token refresh, leaves no credential.
+                m_credential = null;
                 m_objLogFile.LogError("GappsValidator", "backgroundWorker_DoWork", Ex.Message);
                 m_objLogFile.LogError("GappsValidator", "backgroundWorker_DoWork", Ex.StackTrace);
             }

@@ -338,7 +338,6 @@ namespace MailMigrationWizard
                 // controls are swapped in panel_Main.
                 cp.ExStyle |= 0x02000000; // WS_EX_COMPOSITED
 
-                cp.ExStyle |= 524288; // WS_EX_LAYERED
                 return cp;
             }
         }
@@ -508,8 +507,12 @@ namespace MailMigrationWizard
                 // the demo flag from this form.
                 m_objFirstStepUsrCntrl = new FirstStepUsrCntrl(this);
                 m_objFirstStepUsrCntrl.Dock = DockStyle.Fill;
-                // Clearing removes the current step from the panel but does not dispose it.
+                // Clearing removes the current step from the panel; it is disposed once removed.
+                Control[] objOldSteps = new Control[panel_Main.Controls.Count];
+                panel_Main.Controls.CopyTo(objOldSteps, 0);
                 panel_Main.Controls.Clear();
+                foreach (Control objOldStep in objOldSteps)
+                    objOldStep.Dispose();
                 panel_Main.Controls.Add(m_objFirstStepUsrCntrl);
                 HomeToolStripBtn.Enabled = false;
                 // The side image is reset to match the first step, since other steps can change it
