@@ -7,7 +7,7 @@ namespace CheckLDAP
     public class SetSMTPFormat
     {
         #region Variables
-        private string m_strSMTPForamt;
+        private string m_strSMTPFormat;
         private string m_strSMTPDomainName;
         public static  log4net.ILog m_objLogFile = log4net.LogManager.GetLogger("SeySMTPFormat class");
         private bool m_bLDAPCheck;
@@ -17,7 +17,7 @@ namespace CheckLDAP
         public SetSMTPFormat()
         {
             m_objDictionary = new Dictionary<string, string>();
-            m_strSMTPForamt = null;
+            m_strSMTPFormat = null;
             m_strSMTPDomainName = null;
             m_strCSVFilePath = null;
         }
@@ -38,10 +38,10 @@ namespace CheckLDAP
         public SetSMTPFormat(string p_SMTPFormat, string p_DomainName, bool LDAPCheck)
         {
             m_objDictionary = new Dictionary<string, string>();
-            m_strSMTPForamt = null;
+            m_strSMTPFormat = null;
             m_strSMTPDomainName = null;
             m_strCSVFilePath = null;
-            m_strSMTPForamt = p_SMTPFormat;
+            m_strSMTPFormat = p_SMTPFormat;
             m_strSMTPDomainName = p_DomainName;
             m_bLDAPCheck = LDAPCheck;
         }
@@ -100,7 +100,7 @@ namespace CheckLDAP
                                     _StrEmailAdressItem = strEmailAdressItem.Substring(index + 3, lastIndex - index - 3);
                                     if (_StrEmailAdressItem != "")
                                     {
-                                        if (m_strSMTPForamt != null || m_strSMTPDomainName != null)
+                                        if (m_strSMTPFormat != null || m_strSMTPDomainName != null)
                                         {
                                             _StrEmailAdressItem = SetSMTPAddress(_StrEmailAdressItem);
                                             strEmail = strEmail + _StrEmailAdressItem + ";";
@@ -129,7 +129,7 @@ namespace CheckLDAP
                             else
                             { 
                                 string strEmailAdressItemTemp = null;
-                                if (m_strSMTPForamt != null || m_strSMTPDomainName != null)
+                                if (m_strSMTPFormat != null || m_strSMTPDomainName != null)
                                 {
                             //bug jira-4225 (to remove smtp address from LDAP if string contains /) starts
                                     if (strEmailAdressItem.Contains("/"))
@@ -208,7 +208,7 @@ namespace CheckLDAP
             }
             // Matching is exact and case-sensitive. An unknown or null pattern leaves the result
             // "", and a null domain yields "name@".
-            switch (m_strSMTPForamt)
+            switch (m_strSMTPFormat)
             {
                 case "firstname@domainname":
                     strSMTPAddress = strSMTPAddress + strFirstName + "@" + m_strSMTPDomainName;

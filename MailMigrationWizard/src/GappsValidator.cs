@@ -64,22 +64,22 @@ namespace MailMigrationWizard
         /// took more time.
         /// <exceptions>returns false when got exception</exceptions>
         /// </summary>
-        /// <param name="f_AdminId"></param>
-        /// <param name="f_userEmail"></param>
+        /// <param name="p_AdminId"></param>
+        /// <param name="p_userEmail"></param>
         /// <returns></returns>
-        public bool validateUser(string f_AdminId, string f_userEmail)
+        public bool validateUser(string p_AdminId, string p_userEmail)
         {
             // With no network nothing starts and false is returned; a null user address returns
             // true without starting the worker.
             if (isInternetConnectionAvailable())
             {
-                if (f_userEmail != null)
+                if (p_userEmail != null)
                 {
                     try
                     {
                         MailId = new string[2];
-                        MailId[0] = f_AdminId;
-                        MailId[1] = f_userEmail;
+                        MailId[0] = p_AdminId;
+                        MailId[1] = p_userEmail;
 
                         // 900000 ms is 15 minutes; if the worker has not produced a credential by
                         // then, Timer_Elapsed clears it and asks the worker to cancel. The timer

@@ -249,22 +249,22 @@ namespace MailMigrationWizard
         /// <returns></returns>
         private bool RegisterLNCOM(string p_strLotusNotesPath)
         {          
-            bool p_success = false;
-            string p_strName = "";
+            bool blnSuccess = false;
+            string strStartupPath = "";
             try
             {
-                p_strName = Application.StartupPath;
+                strStartupPath = Application.StartupPath;
 
                 // Each file is copied only if present beside the executable, with overwrite on, so
                 // repeated first runs replace earlier copies rather than failing.
-                if (File.Exists(Path.Combine(p_strName, "ChilkatRelDll.lib")))
-                    File.Copy(Path.Combine(p_strName, "ChilkatRelDll.lib"), Path.Combine(p_strLotusNotesPath, "ChilkatRelDll.lib"), true);
-                if (File.Exists(Path.Combine(p_strName, "CkBaseRelDll.lib")))
-                    File.Copy(Path.Combine(p_strName, "CkBaseRelDll.lib"), Path.Combine(p_strLotusNotesPath, "CkBaseRelDll.lib"), true);
-                if (File.Exists(Path.Combine(p_strName, "lcppn.dll")))
-                    File.Copy(Path.Combine(p_strName, "lcppn.dll"), Path.Combine(p_strLotusNotesPath, "lcppn.dll"), true);
-                if (File.Exists(Path.Combine(p_strName, "SysToolsInternal.dll")))
-                    File.Copy(Path.Combine(p_strName, "SysToolsInternal.dll"), Path.Combine(p_strLotusNotesPath, "SysToolsInternal.dll"), true);
+                if (File.Exists(Path.Combine(strStartupPath, "ChilkatRelDll.lib")))
+                    File.Copy(Path.Combine(strStartupPath, "ChilkatRelDll.lib"), Path.Combine(p_strLotusNotesPath, "ChilkatRelDll.lib"), true);
+                if (File.Exists(Path.Combine(strStartupPath, "CkBaseRelDll.lib")))
+                    File.Copy(Path.Combine(strStartupPath, "CkBaseRelDll.lib"), Path.Combine(p_strLotusNotesPath, "CkBaseRelDll.lib"), true);
+                if (File.Exists(Path.Combine(strStartupPath, "lcppn.dll")))
+                    File.Copy(Path.Combine(strStartupPath, "lcppn.dll"), Path.Combine(p_strLotusNotesPath, "lcppn.dll"), true);
+                if (File.Exists(Path.Combine(strStartupPath, "SysToolsInternal.dll")))
+                    File.Copy(Path.Combine(strStartupPath, "SysToolsInternal.dll"), Path.Combine(p_strLotusNotesPath, "SysToolsInternal.dll"), true);
                 
                 //Registering SysToolsInternal.dll
                 string sysToolsIntdll = Path.Combine(p_strLotusNotesPath, "SysToolsInternal.dll");
@@ -282,7 +282,7 @@ namespace MailMigrationWizard
                     pc2.WaitForExit();
                     pc2.Close();
 
-                    p_success = true;
+                    blnSuccess = true;
                     m_objLogFile.Error(CLASS_NAME + "->RegisterLNCOM(): \"SysToolsInternal.dll\" registered successfully.");
                 }
                 catch (Exception ex)
@@ -293,7 +293,7 @@ namespace MailMigrationWizard
             {
                 m_objLogFile.Error(CLASS_NAME + "->RegisterLNCOM()", ex);
             } 
-            return p_success;
+            return blnSuccess;
         }
 
         /// <summary>
@@ -367,8 +367,8 @@ namespace MailMigrationWizard
                 }
                 // Helper processes are matched by name and killed outright, so any work they hold
                 // is not finished or saved.
-                Process[] allProcesses_VaultSplit = Process.GetProcessesByName("MailMigrationWCFServiceHost");
-                foreach (Process proc in allProcesses_VaultSplit)
+                Process[] allProcesses = Process.GetProcessesByName("MailMigrationWCFServiceHost");
+                foreach (Process proc in allProcesses)
                 {
                     if (proc.ProcessName == "MailMigrationWCFServiceHost")
                     {
@@ -379,8 +379,8 @@ namespace MailMigrationWizard
                 // This kill list also matches processes with this name in other sessions the user
                 // can reach, including the one running this form if its name matches, which ends
                 // the close abruptly.
-                allProcesses_VaultSplit = Process.GetProcessesByName("MailMigrationWizard");
-                foreach (Process proc in allProcesses_VaultSplit)
+                allProcesses = Process.GetProcessesByName("MailMigrationWizard");
+                foreach (Process proc in allProcesses)
                 {
                     if (proc.ProcessName == "MailMigrationWizard")
                     {

@@ -27,7 +27,7 @@ namespace MailMigrationWizard
         /// </summary>
         public static string ServiceProcessName = "";
     }
-    static class RdrWriXMlAttributes
+    static class ReaderWriterXmlAttributes
     {
         /// <summary>
         /// Attribute names read from each entry in the reader and writer XML files.

@@ -13,9 +13,9 @@ namespace MailMigrationWizard
         private Point PanelMouseDownLocation;
         private Boolean isDoubleBuffer;
         internal Boolean m_movable = false;
-        public enum MyEnum { Default, Black, Red, Blue, Green }
+        public enum BorderColor { Default, Black, Red, Blue, Green }
         public Boolean f_blnCurvedge = false;
-        private MyEnum f_PanelBorderColor = new MyEnum();
+        private BorderColor f_PanelBorderColor = BorderColor.Default;
         public MovablePanel()
         {
             m_parent = null;
@@ -48,7 +48,7 @@ namespace MailMigrationWizard
             }
         }
 
-        public MyEnum PanelBorderColor
+        public BorderColor PanelBorderColor
         {
             get { return f_PanelBorderColor; }
             set { f_PanelBorderColor = value; }

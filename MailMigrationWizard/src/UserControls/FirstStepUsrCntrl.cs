@@ -143,10 +143,10 @@ namespace MailMigrationWizard.UserControls
             objWriterXml.Load(Path.Combine(strAppFolder, MessageClass.WriterXmlFilePath));
             foreach (XmlElement objWriterNode in objWriterXml.GetElementsByTagName(MessageClass.WriterXMLTagName))
             {
-                if (objWriterNode.GetAttribute(RdrWriXMlAttributes.Name) != WriterNames.GoogleApps)
+                if (objWriterNode.GetAttribute(ReaderWriterXmlAttributes.Name) != WriterNames.GoogleApps)
                     continue;
-                Assembly objWriterDll = Assembly.LoadFrom(Path.Combine(strAppFolder, objWriterNode.GetAttribute(RdrWriXMlAttributes.Dll)));
-                IMailboxWriterFactory objFactory = (IMailboxWriterFactory)objWriterDll.CreateInstance(objWriterNode.GetAttribute(RdrWriXMlAttributes.ClassName));
+                Assembly objWriterDll = Assembly.LoadFrom(Path.Combine(strAppFolder, objWriterNode.GetAttribute(ReaderWriterXmlAttributes.Dll)));
+                IMailboxWriterFactory objFactory = (IMailboxWriterFactory)objWriterDll.CreateInstance(objWriterNode.GetAttribute(ReaderWriterXmlAttributes.ClassName));
                 CreateMailboxWriterParams objCreateParams = new CreateMailboxWriterParams();
                 objCreateParams.tempPath = Path.GetTempPath();
                 objCreateParams.userInfo = GappsValidator.MailId;
