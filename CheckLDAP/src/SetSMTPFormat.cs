@@ -27,7 +27,6 @@ namespace CheckLDAP
         /// </summary>
         public SetSMTPFormat(Dictionary<string, string> p_objDictionary,bool LDAPCheck)
         {
-            m_objDictionary = new Dictionary<string, string>();
             m_bLDAPCheck = LDAPCheck;
             m_objDictionary = p_objDictionary;
         }
@@ -38,8 +37,6 @@ namespace CheckLDAP
         public SetSMTPFormat(string p_SMTPFormat, string p_DomainName, bool LDAPCheck)
         {
             m_objDictionary = new Dictionary<string, string>();
-            m_strSMTPFormat = null;
-            m_strSMTPDomainName = null;
             m_strCSVFilePath = null;
             m_strSMTPFormat = p_SMTPFormat;
             m_strSMTPDomainName = p_DomainName;
@@ -192,11 +189,11 @@ namespace CheckLDAP
                 // empty middle entry. Only the first and last entries are used, after the name is
                 // trimmed so that neither of them is empty.
                 strNameList = p_emailAddress.Trim().Split();
-                strFirstName = strNameList[0].ToString();
+                strFirstName = strNameList[0];
                 // A single-word name makes the last name the literal "SMTP", e.g. "John" with
                 // "lastname@domainname" gives "SMTP@domain".
                 if (strNameList.Length > 1)
-                    strLastName = strNameList[strNameList.Length - 1].ToString();
+                    strLastName = strNameList[strNameList.Length - 1];
                 else
                     strLastName = "SMTP";
                 

@@ -143,7 +143,7 @@ namespace MailMigrationWizard
                     if (_User != null && _User.PrimaryEmail.Equals(p_EmailIds[1]))
                     {
                         //Check for email address
-                        bool _EmailValidateResult = Regex.IsMatch(p_EmailIds[1].ToString(), @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z", RegexOptions.IgnoreCase);
+                        bool _EmailValidateResult = Regex.IsMatch(p_EmailIds[1], @"\A(?:[a-z0-9!#$%&'*+/=?^_`{|}~-]+(?:\.[a-z0-9!#$%&'*+/=?^_`{|}~-]+)*@(?:[a-z0-9](?:[a-z0-9-]*[a-z0-9])?\.)+[a-z0-9](?:[a-z0-9-]*[a-z0-9])?)\Z", RegexOptions.IgnoreCase);
 
                         if (_EmailValidateResult)
                         {
@@ -190,7 +190,7 @@ namespace MailMigrationWizard
                 FileDataStore FDStore = new FileDataStore(userName, true);
                 // Blocks on the consent flow, which may open a browser; the token is stored under
                 // the user address as the key.
-                objCredential = GoogleWebAuthorizationBroker.AuthorizeAsync(CSecrets, Scopes, p_EmailIds[1].ToString(), CancellationToken.None, FDStore).Result;
+                objCredential = GoogleWebAuthorizationBroker.AuthorizeAsync(CSecrets, Scopes, p_EmailIds[1], CancellationToken.None, FDStore).Result;
 
                 BaseClientService.Initializer BCInit = new BaseClientService.Initializer();
                 BCInit.HttpClientInitializer = objCredential;
@@ -207,7 +207,7 @@ namespace MailMigrationWizard
 
         public bool isInternetConnectionAvailable()
         {
-            return (NetworkInterface.GetIsNetworkAvailable());
+            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace MailMigrationWizard
                 if (m_credential != null)
                 {
                     m_objTimer.Enabled = false;
-                    if ((isSuccessAuthenticate != null))
+                    if (isSuccessAuthenticate != null)
                     {
                         isSuccessAuthenticate();
                     }
@@ -304,7 +304,7 @@ namespace MailMigrationWizard
 
                     // Blocks until the user grants consent or a stored token is loaded from the
                     // per-user folder.
-                    m_credential = GoogleWebAuthorizationBroker.AuthorizeAsync(CSecrets, m_Scopes, emailids[1].ToString(), CancellationToken.None, new FileDataStore(userName, true)).Result;
+                    m_credential = GoogleWebAuthorizationBroker.AuthorizeAsync(CSecrets, m_Scopes, emailids[1], CancellationToken.None, new FileDataStore(userName, true)).Result;
 
                     m_MailService = new Google.Apis.Gmail.v1.GmailService(new BaseClientService.Initializer()
                     {

@@ -102,7 +102,7 @@ namespace MailMigrationWizard
                 // throws here; the catch below logs it and the first-run steps are skipped,
                 // leaving the form and first step already built.
                 string strFR = ConfigurationManager.AppSettings["IsFirstRun"].ToUpper();
-                if (strFR.ToUpper() == "TRUE".ToUpper())
+                if (strFR == "TRUE")
                 {
                     registerDll();
                     checkPrerequisite(false);
@@ -147,19 +147,16 @@ namespace MailMigrationWizard
         /// </summary>
         private void registerDll()
         {
-            LotusNotesReader lotusNotes;
-            ChilkatEmail2 ck;
+            LotusNotesReader lotusNotes = null;
+            ChilkatEmail2 ck = null;
 
             try
             {
-                lotusNotes = null;
-                ck = null;
-
                 try
                 {
                     lotusNotes = new SysToolsInternalLib.LotusNotesReader();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {                    
                 }
 
@@ -171,7 +168,7 @@ namespace MailMigrationWizard
                     object objLN = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\Lotus\\Notes\\", "Path", null);
                     if(objLN != null)
                     {
-                        bool blnVal=RegisterLNCOM(objLN.ToString());
+                        RegisterLNCOM(objLN.ToString());
                     }
                 }
 
@@ -183,16 +180,16 @@ namespace MailMigrationWizard
                     Type objChilkatType = Marshal.GetTypeFromCLSID(new Guid("D54033AB-E017-44DA-B67E-02DE4B36EA54"));
                     ck = (ChilkatEmail2)Activator.CreateInstance(objChilkatType);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {                   
                 }
 
                 if(ck == null)
                 {
-                    object objChilkatPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                    if (objChilkatPath != null)
+                    string strChilkatPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                    if (strChilkatPath != null)
                     {
-                        bool blnChilkat = RegisterChilkat(objChilkatPath.ToString());
+                        RegisterChilkat(strChilkatPath);
                     }
                 }
 
@@ -285,7 +282,7 @@ namespace MailMigrationWizard
                     blnSuccess = true;
                     m_objLogFile.Error(CLASS_NAME + "->RegisterLNCOM(): \"SysToolsInternal.dll\" registered successfully.");
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {                   
                 }                
             }

@@ -24,11 +24,9 @@ namespace SysGappWriter
                 }
                 else if (p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                 {
-                    string recurrenceEndDate;
-                    recurrenceEndDate = null;
                     // Builds a basic-format stamp yyyyMMddTHHmmss, e.g. 2024-03-05 09:07:00 gives
                     // "20240305T090700"; no zone suffix is added.
-                    recurrenceEndDate = p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Year.ToString() + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Month.ToString("00")
+                    string recurrenceEndDate = p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Year.ToString() + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Month.ToString("00")
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Day.ToString("00") + "T"
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Hour.ToString("00") + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Minute.ToString("00")
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Second.ToString("00");
@@ -43,7 +41,7 @@ namespace SysGappWriter
                     oDailyRecurrenceString = "RRULE:FREQ=DAILY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.DailyRecurrence.Interval + ";";
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
 
             }
@@ -66,9 +64,7 @@ namespace SysGappWriter
                 }
                 else if (p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval != 0 && p_AppointmentItem.RecurrenceObject.RecurrenceEndDate != DateTime.MinValue)
                 {
-                    string recurrenceEndDate;
-                    recurrenceEndDate = null;
-                    recurrenceEndDate = p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Year.ToString() + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Month.ToString("00")
+                    string recurrenceEndDate = p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Year.ToString() + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Month.ToString("00")
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Day.ToString("00") + "T"
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Hour.ToString("00") + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Minute.ToString("00")
                         + p_AppointmentItem.RecurrenceObject.RecurrenceEndDate.Second.ToString("00");
@@ -82,7 +78,7 @@ namespace SysGappWriter
                             + ";BYMONTHDAY=" + p_AppointmentItem.RecurrenceObject.MonthlyRecurrence.DayOfMonth + "\r\n";
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
 
             }
@@ -99,8 +95,7 @@ namespace SysGappWriter
             {
                 // A null WeekDays throws here and the method returns null.
                 string[] oWeekDays = p_AppointmentItem.RecurrenceObject.WeeklyRecurrence.WeekDays.Split(';');
-                string oDay;
-                oDay = null;
+                string oDay = null;
                 // An unknown token adds no day code but still adds a comma, so "1;x;3" becomes
                 // "MO,,WE" after trimming.
                 foreach (var str in oWeekDays)
@@ -152,7 +147,7 @@ namespace SysGappWriter
 
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
             }
             return oWeeklyRecurrenceString;
@@ -183,7 +178,7 @@ namespace SysGappWriter
                         oYearlyRecurrenceString = "RRULE:FREQ=YEARLY" + ";INTERVAL=" + p_AppointmentItem.RecurrenceObject.YearlyRecurrence.Interval + ";\r\n";
                     }
                 }
-                catch (Exception exc)
+                catch (Exception)
                 {
 
                 }

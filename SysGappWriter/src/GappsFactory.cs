@@ -97,7 +97,7 @@ namespace SysGappWriter
             {
                 // The log entries use a tag that does not match this class, so search logs under
                 // that name.
-                m_objLogFile. LogError("LogOnToExchMailBox", "CreateInstance", e.Message);
+                m_objLogFile.LogError("LogOnToExchMailBox", "CreateInstance", e.Message);
                 m_objLogFile.LogError("LogOnToExchMailBox", "CreateInstance", e.StackTrace);
 
             }

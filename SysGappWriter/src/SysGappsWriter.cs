@@ -65,9 +65,6 @@ namespace SysGappWriter
         //Constructor with create Mailbox Params
         public SysGappsWriter(CreateMailboxWriterParams p_objCreateParam)
         {
-
-            String strMethodName = "SysGappsWriter";
-
             // A fresh GUID per writer is stamped into each ItemInfo as ReaderID and returned by
             // GetWriterID.
             m_writerGUID = Guid.NewGuid();
@@ -110,7 +107,7 @@ namespace SysGappWriter
             {
                 OnExportSuccess(p_Info);
             }
-            catch(Exception ex)
+            catch(Exception)
             {
 
             }
@@ -148,7 +145,6 @@ namespace SysGappWriter
         {
             try
             {
-                Google.Apis.Gmail.v1.Data.Label label = null;
                 // The folder path is read before the null check below, so a null folder throws
                 // here, is logged, and the method returns false.
                 string strFolderPath = p_objFolder.m_folderPath;
@@ -183,16 +179,12 @@ namespace SysGappWriter
 
         public bool AddFileToDrive(string FilePath)
         {
-            string fileId = null;
-            fileId = m_GmailEngine.saveFileToDrive(FilePath, null);
-            return fileId != null;
+            return m_GmailEngine.saveFileToDrive(FilePath, null) != null;
 
         }
         public bool AddFolderToDrive(string FilePath)
         {
-            bool result = false;
-            result = m_GmailEngine.saveFolderToDrive(FilePath);
-            return result;
+            return m_GmailEngine.saveFolderToDrive(FilePath);
         }
 
         public bool AddItem(Folder p_objFolder, CreateParams p_objParams)
